@@ -35,7 +35,7 @@ namespace EscapeEngine.UILogic
 		/// The bundle counts as owned once packs 1 and 2 are open and ads are off; pack 0 is not
 		/// checked.
 		/// </summary>
-		bool IsAllPurchase ()
+		public static bool IsAllPurchase ()
 		{
 			if (MonoSingleton<PackConfigManager>.Instance.GetPackByIndex(1).IsPackOpen
 				&& MonoSingleton<PackConfigManager>.Instance.GetPackByIndex(2).IsPackOpen

@@ -1,0 +1,10 @@
+namespace EscapeEngine.UILogic
+{
+	public enum UILevelState
+	{
+		level_Close,
+		level_Open,
+		level_Complete,
+		level_Lock
+	}
+}

@@ -1,0 +1,8 @@
+namespace EscapeEngine.UILogic
+{
+	public enum UIPackageInState
+	{
+		packageIn_Lock,
+		packageIn_Purchased
+	}
+}

@@ -1,0 +1,10 @@
+namespace EscapeEngine.UILogic
+{
+	public enum VideoProcessState
+	{
+		videoDefault,
+		showVungle,
+		showMopub,
+		showWalkthrough
+	}
+}

@@ -1,0 +1,7 @@
+namespace EscapeEngine
+{
+	public class YouTubeSettings
+	{
+		public string YouTubePublicKey;
+	}
+}
