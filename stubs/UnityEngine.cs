@@ -128,6 +128,11 @@ namespace UnityEngine
 		/// </summary>
 		public static KeyCode? pressedKey;
 
+		/// <summary>
+		/// The key has been down since an earlier frame, so GetKeyDown no longer sees it.
+		/// </summary>
+		public static bool keyHeld;
+
 		public static bool GetKey (KeyCode key)
 		{
 			return pressedKey == key;
@@ -135,7 +140,7 @@ namespace UnityEngine
 
 		public static bool GetKeyDown (KeyCode key)
 		{
-			return pressedKey == key;
+			return pressedKey == key && !keyHeld;
 		}
 	}
 

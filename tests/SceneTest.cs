@@ -20,6 +20,7 @@ namespace EscapeEngine.Tests
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Application.loadedLevelName = null;
 			Input.pressedKey = null;
+			Input.keyHeld = false;
 		}
 		
 		private static void Place<T> () where T : MonoSingleton<T>, new()

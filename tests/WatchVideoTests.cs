@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using EscapeEngine.UILogic;
 using FBG;
 using UnityEngine;
@@ -65,7 +66,14 @@ namespace EscapeEngine.Tests
 			if (backKey)
 			{
 				Input.pressedKey = KeyCode.Escape;
-				screen.SendMessage("Update");
+				string frames = Output(() =>
+				{
+					screen.SendMessage("Update");
+					Input.keyHeld = true;
+					screen.SendMessage("Update");
+				});
+				// Held for a second frame, the key returns only once.
+				Assert.Single(Regex.Matches(frames, "LoadLevel"));
 			}
 			else
 			{

@@ -243,7 +243,7 @@ namespace EscapeEngine.UILogic
 		// Update is called once per frame
 		void Update ()
 		{
-			if (Input.GetKey(KeyCode.Escape))
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				Debug.Log ("Back button");
 				ReturnToLastMenu();
