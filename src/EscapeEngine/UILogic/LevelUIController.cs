@@ -106,13 +106,13 @@ namespace EscapeEngine.UILogic
 			// Size is captured before the sprite swap so it can be restored when bSizeAsInPrefab
 			// is set. Otherwise the size left after the swap is kept.
 			int staticWidth = levelImage.width;
-			int staticHeigth = levelImage.height;
+			int staticHeight = levelImage.height;
 			
 			levelImage.spriteName = imgAtlasName;
 			if (bSizeAsInPrefab)
 			{
 				levelImage.width = staticWidth;
-				levelImage.height = staticHeigth;
+				levelImage.height = staticHeight;
 			}
 		}
 	}

@@ -23,7 +23,7 @@ namespace EscapeEngine.UILogic
 		private bool muteMusic;
 		private bool youtubeIsPlayingNow;
 		private AudioManager audioManager;
-		private bool isSDKVesrionAvailable;
+		private bool isSDKVersionAvailable;
 		// Music manage
 		private bool isMusicOn;
 		private bool wasReturnTransition;
@@ -36,9 +36,9 @@ namespace EscapeEngine.UILogic
 		{
 			Debug.Log("Awake");
 			// Devices that cannot play YouTube in-app get the walkthrough opened by URL instead.
-			isSDKVesrionAvailable = AndroidBridge.AndroidSDKVersionCanPlayYoutube();
+			isSDKVersionAvailable = AndroidBridge.AndroidSDKVersionCanPlayYoutube();
 			audioManager = GameManager.Instance.AudioManager;
-			if (isSDKVesrionAvailable)
+			if (isSDKVersionAvailable)
 			{
 				FBG_YouTube.Init(SettingsSystem.ApplicationSettings.Get<YouTubeSettings>().YouTubePublicKey);
 			}
@@ -185,7 +185,7 @@ namespace EscapeEngine.UILogic
 		{
 			Debug.Log ("Show walkthrough video");
 			currentState = VideoProcessState.showWalkthrough;
-			if (isSDKVesrionAvailable)
+			if (isSDKVersionAvailable)
 			{
 				GameManager.Instance.PlayVideoWithParameters(levelVideoIndex, true, true);
 			}
