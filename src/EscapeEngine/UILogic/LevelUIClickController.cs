@@ -36,7 +36,7 @@ namespace EscapeEngine.UILogic
 				// level scene is loaded.
 				MonoSingleton<PackConfigManager>.Instance.SetActualPackByFullIndex(index);
 				MonoSingleton<PackConfigManager>.Instance.SetActualIndexByFull(index);
-				GameObject loadingObject = Instantiate(Resources.Load(GameConstants.LoadingPrefabName, typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load(GameConstants.LoadingPrefabName, typeof(GameObject)));
 				Application.LoadLevel(MonoSingleton<PackConfigManager>.Instance.GetActualLevel().LevelSceneName);
 			}
 		}

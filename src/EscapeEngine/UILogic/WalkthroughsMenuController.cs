@@ -59,11 +59,11 @@ namespace EscapeEngine.UILogic
 			{
 				// lastTransition holds the scene to go back to. The in-game controller makes the
 				// transition when it exists; otherwise the scene is loaded directly.
-				GameManager.Instance.GameMenuController.MakeTransition((GameManager.Instance.lastTransition[TransitionMenuType.transition_Walkthroughs]));
+				GameManager.Instance.GameMenuController.MakeTransition(GameManager.Instance.lastTransition[TransitionMenuType.transition_Walkthroughs]);
 			}
 			else
 			{
-				Application.LoadLevel((GameManager.Instance.lastTransition[TransitionMenuType.transition_Walkthroughs]));
+				Application.LoadLevel(GameManager.Instance.lastTransition[TransitionMenuType.transition_Walkthroughs]);
 			}
 		}
 		
