@@ -133,11 +133,6 @@ namespace UnityEngine
 		/// </summary>
 		public static bool keyHeld;
 
-		public static bool GetKey (KeyCode key)
-		{
-			return pressedKey == key;
-		}
-
 		public static bool GetKeyDown (KeyCode key)
 		{
 			return pressedKey == key && !keyHeld;
